@@ -54,30 +54,28 @@ namespace Tests
                 var error = new LoggingBaseException(new InvalidOperationException("Disk gone"), "Test Recorder", "1.0.0");
 
                 DialogResult answer = DialogResult.Cancel;
-                var shown = new List<string>();
-                var timer = new Timer { Interval = 200 };
-                // Answers the dialogs that ReportException opens: ExceptionForm, then the thank-you box.
-                timer.Tick += (s, e) =>
+                string details = null;
+                using (var dialogs = new Dialogs(form =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && f.Modal).ToList())
-                    {
-                        var exceptionForm = form as ExceptionForm;
-                        shown.Add(exceptionForm != null ? exceptionForm.MessageContent : form.Text);
-                        form.DialogResult = exceptionForm != null ? answer : DialogResult.OK;
-                    }
-                };
-                timer.Start();
+                    var exceptionForm = form as ExceptionForm;
+                    if (exceptionForm == null)
+                        return DialogResult.OK;
+                    details = exceptionForm.MessageContent;
+                    return answer;
+                }))
+                {
+                    logging.ReportException(error);
+                    Assert.Null(logging.LastTicketCreated);
+                    Assert.Empty(Directory.GetFiles(jira.Folder));
 
-                logging.ReportException(error);
-                Assert.Null(logging.LastTicketCreated);
-                Assert.Empty(Directory.GetFiles(jira.Folder));
+                    answer = DialogResult.OK;
+                    logging.ReportException(error);
 
-                answer = DialogResult.OK;
-                logging.ReportException(error);
-                timer.Stop();
+                    Assert.Equal(new[] { "Error Report", "Error Report", "Error Details Sent" }, dialogs.Shown);
+                }
 
+                Assert.StartsWith("*Exception*: System.InvalidOperationException\r\n*Message*: Disk gone\r\n", details);
                 Assert.Equal("TRR-1", logging.LastTicketCreated.IssueKey);
-                Assert.Equal(new[] { error.FullDescription.Split('\r')[0], error.FullDescription.Split('\r')[0], "Error Details Sent" }, shown.Select(t => t.Split('\r')[0]));
                 var fields = StoredFields(jira, "TRR-1");
                 Assert.Equal("Bug", ((Dictionary<string, object>)fields["issuetype"])["name"]);
                 Assert.Equal("Test Recorder: Disk gone", fields["summary"]);

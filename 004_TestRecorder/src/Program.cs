@@ -88,7 +88,7 @@ namespace TestRecorder
 
         private static void LogException( Exception exception )
         {
-            var logging = new Logging( TicketClientType.WindowsClient, Properties.Settings.Default.TicketProjectKey );
+            var logging = new Logging( TicketClientType.Jira, Properties.Settings.Default.TicketProjectKey );
             ExceptionForm.HowAffectsTextFormat = "When you click the Close button {0} will close and any unsaved changes will be lost.";
             ExceptionForm.WhatCanYouDoTextFormat = "Restart {0}, and try repeating your last action. Try alternative methods of performing the same action.";
             logging.ReportException( new LoggingBaseException( exception, Properties.Settings.Default.ApplicationName, Application.ProductVersion ) );
