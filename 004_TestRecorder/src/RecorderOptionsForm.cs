@@ -20,7 +20,7 @@ namespace TestRecorder
     /// </summary>
     public class RecorderOptionsForm : Form
     {
-        public static string DefaultSaveFilesLocation = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Test Evidence Suite";
+        public static string DefaultSaveFilesLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Test Evidence Suite");
         public RecorderOptionsForm()
         {
             InitializeComponent();

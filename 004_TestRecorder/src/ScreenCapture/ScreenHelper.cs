@@ -56,13 +56,9 @@ namespace TestRecorder.ScreenCapture
         {
             using(Bitmap bmp = TakeBitmapScreenShot(left, top, width, height))
             {
-                // Sized for 4 bytes a pixel, e.g. 1920x1080 gives 8,294,400 bytes.
-                byte[] data = new byte[bmp.Size.Height*bmp.Size.Width*4];
-                using (MemoryStream mem = new MemoryStream(data))
+                using (MemoryStream mem = new MemoryStream())
                 {
                     bmp.Save(mem, ImageFormat.Png);
-                    // ToArray returns the stream's whole capacity, not just the bytes the PNG
-                    // wrote.
                     byte[] binaryFileData = mem.ToArray();
 
                     return binaryFileData;
