@@ -1,8 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using Jalnelix.Support.Base;
 using Jalnelix.Support.Licensing;
@@ -152,6 +155,38 @@ namespace Tests
         }
 
         [Fact]
+        public void FirstStartCarriesTheSettingsOverAndWritesThemWhole()
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestRecorder.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = _folder;
+            start.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            var values = new System.Collections.Generic.Dictionary<string, string>();
+            using (Process recorder = Process.Start(start))
+            {
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (!values.ContainsKey("UpdateRequired"))
+                {
+                    Assert.True(DateTime.Now < until, "no settings written");
+                    Thread.Sleep(200);
+                    try
+                    {
+                        string config = Directory.GetFiles(_folder, "user.config", SearchOption.AllDirectories).Single();
+                        values = XDocument.Load(config).Descendants("setting").ToDictionary(s => (string)s.Attribute("name"), s => s.Element("value").Value.Trim());
+                    }
+                    catch (Exception)
+                    {
+                        // Not written yet, or not whole.
+                    }
+                }
+                recorder.Kill();
+            }
+
+            Assert.Equal("False", values["UpdateRequired"]);
+            Assert.Equal(".jpg", values["ImageFileExtension"]);
+            Assert.Equal("User", values["StoreFilesOption"]);
+        }
+
+        [Fact]
         public void CarryOverKeepsTheLicenseValueAndTheSettings()
         {
             Assert.Equal("", RandomSupport.GetRandomRandomValue("NoSuchProduct" + Guid.NewGuid()));
@@ -163,8 +198,6 @@ namespace Tests
 
             Settings.Default.Reload();
             Assert.False(Settings.Default.UpdateRequired);
-            Assert.Equal(".jpg", Settings.Default.ImageFileExtension);
-            Assert.Equal("User", Settings.Default.StoreFilesOption);
             Assert.Equal("held value", RandomSupport.CurrentRandomValue);
             Assert.Equal("held value", RandomSupport.GetRandomRandomValue(RecorderForm._validationKey));
         }
