@@ -219,6 +219,7 @@ namespace DevExpress.XtraEditors
         {
             Properties = new RepositoryItemButtonEdit { Owner = this };
             Controls.Add(_textBox);
+            _textBox.TextChanged += (s, e) => { if (!_textBox.ReadOnly) EditValue = _textBox.Text; };
         }
 
         public override object EditValue
@@ -238,7 +239,6 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             _textBox.ReadOnly = Properties.ReadOnly;
-            _textBox.TextChanged += (s, e) => { if (!_textBox.ReadOnly) EditValue = _textBox.Text; };
             foreach (EditorButton button in Properties.Buttons)
             {
                 button.Button.Click += (s, e) => { if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(button)); };
