@@ -20,7 +20,8 @@ namespace TestRecorder.ScreenCapture
     {
         /// <summary>
         /// Shared by every save method and replaced whenever the format or JPEG quality changes.
-        /// Parallel saves of several displays read and replace it together.
+        /// Each save reads it once into a local, so parallel saves of several displays never take
+        /// the codec and the parameters from two different encoders.
         /// </summary>
         private static Encoder _encoder;
 
@@ -112,8 +113,9 @@ namespace TestRecorder.ScreenCapture
             // value is passed on unchanged.
             int quality = Settings.Default.ImageQuality;
 
+            Encoder encoder = _encoder;
             // Compares the cached encoder's quality with the index, not with the mapped quality.
-            if (_encoder == null || !(_encoder is EncoderJpg) || _encoder.Quality != quality)
+            if (encoder == null || !(encoder is EncoderJpg) || encoder.Quality != quality)
             {
                 switch (Settings.Default.ImageQuality)
                 {
@@ -128,40 +130,42 @@ namespace TestRecorder.ScreenCapture
                         break;
                 }
 
-                _encoder = new EncoderJpg(quality);
+                _encoder = encoder = new EncoderJpg(quality);
             }
 
-            bitmap.Save(filenameNoExtension + ".jpg", _encoder.Codec, _encoder.Params);
+            bitmap.Save(filenameNoExtension + ".jpg", encoder.Codec, encoder.Params);
         }
 
         public static void SaveBitmapAsPng(Bitmap bitmap, string filenameNoExtension)
         {
-            if (_encoder == null || !(_encoder is EncoderPng))
+            Encoder encoder = _encoder;
+            if (encoder == null || !(encoder is EncoderPng))
             {
 
-                _encoder = new EncoderPng();
+                _encoder = encoder = new EncoderPng();
             }
 
-            bitmap.Save(filenameNoExtension + ".png", _encoder.Codec, _encoder.Params);
+            bitmap.Save(filenameNoExtension + ".png", encoder.Codec, encoder.Params);
         }
 
         public static void SaveBitmapAsTiff(Bitmap bitmap, string filenameNoExtension)
         {
             string filename = filenameNoExtension + ".tif";
 
-            if (_encoder == null || !(_encoder is EncoderTiff))
+            Encoder encoder = _encoder;
+            if (encoder == null || !(encoder is EncoderTiff))
             {
-                _encoder = new EncoderTiff(8);
+                _encoder = encoder = new EncoderTiff(8);
             }
 
-            if (_encoder == null)
+            if (encoder == null)
             {
                 string caption = "Error Saving File";
                 string msg = string.Format("There was an error trying to save the image to \r\n{0}", filename);
                 MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            bitmap.Save(filename, _encoder.Codec, _encoder.Params);
+            bitmap.Save(filename, encoder.Codec, encoder.Params);
         }
 
         /// <summary>
@@ -173,6 +177,7 @@ namespace TestRecorder.ScreenCapture
             using(BackgroundWorker bw = new BackgroundWorker())
             {
                 bw.DoWork += DoScreenCapture;
+                bw.RunWorkerCompleted += CaptureCompleted;
                 bw.RunWorkerAsync(new CaptureArguments() { Path = path, TimeStamp = timeStamp, WhatToRecord = whatToRecord, hwndTargetApplication = hwndTargetApplication, ScreenToCapture = screenToCapture});
             }
         }
@@ -218,6 +223,20 @@ namespace TestRecorder.ScreenCapture
                     shot3.ScreenImage.Dispose();
                     break;
             }                
+        }
+
+        /// <summary>
+        /// A capture that failed on the worker, such as one of a window that has closed or one whose
+        /// file could not be saved, is shown in an error box.
+        /// </summary>
+        private static void CaptureCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                string caption = "Error Capturing Screen";
+                string msg = string.Format("There was an error trying to capture the screen: \r\n{0}", e.Error.Message);
+                MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
