@@ -51,6 +51,11 @@ namespace TestRecorder
 
         static void bw_RunWorkerCompleted( object sender, System.ComponentModel.RunWorkerCompletedEventArgs e )
         {
+            // A failed carry-over is reported like any other error, while the busy dialog is still
+            // the open form that the report needs; the report ends the program.
+            if (e.Error != null)
+                LogException(e.Error);
+
             // RunWorkerCompleted is raised on the UI thread here because the worker was started
             // while the modal dialog's message loop runs, so closing the form from it is allowed.
             _busyDialog.Close();
