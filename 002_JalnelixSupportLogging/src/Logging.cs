@@ -83,7 +83,8 @@ namespace Jalnelix.Support.Logging
 		public void ReportException(LoggingBaseException exception)
 		{
             // The screenshot is taken before the confirmation dialog opens, so it shows the main
-            // window and not the dialog itself.
+            // window and not the dialog itself. A screenshot left by a cancelled report is released.
+            if (_screenShot != null) _screenShot.Dispose();
             _screenShot = GetAppScreenShot();
             LastTicketCreated = null;
             
@@ -161,6 +162,7 @@ namespace Jalnelix.Support.Logging
             {
                 _ticketClient.AttachImageToIssue(issue, _screenShot, exception.AttachmentPrefix);
                 // Clearing the field stops the same image from being attached to a later ticket.
+                _screenShot.Dispose();
                 _screenShot = null;
             }
 
@@ -177,9 +179,9 @@ namespace Jalnelix.Support.Logging
             // The bitmap has the form's outer size, including border and title bar, and copies
             // whatever is on screen at those bounds, including any window covering them.
             Bitmap bitmap = new Bitmap(frAppForm.Width, frAppForm.Height);
-            Graphics g = Graphics.FromImage(bitmap);
-            g.CopyFromScreen(frAppForm.Bounds.Left, frAppForm.Bounds.Top, 0, 0,
-                new Size(frAppForm.Bounds.Width, frAppForm.Bounds.Height), CopyPixelOperation.SourceCopy);
+            using (Graphics g = Graphics.FromImage(bitmap))
+                g.CopyFromScreen(frAppForm.Bounds.Left, frAppForm.Bounds.Top, 0, 0,
+                    new Size(frAppForm.Bounds.Width, frAppForm.Bounds.Height), CopyPixelOperation.SourceCopy);
 
             return bitmap;
         }
