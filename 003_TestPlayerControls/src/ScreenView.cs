@@ -92,6 +92,8 @@ namespace TestPlayer.Controls
             // Get the filename of the screen file for this timestamp
             string fileName = FileHelper.GetFileName(_parent.LogPath, this.TimeStamp, _screen.ScreenNumber) + 
                               Properties.Settings.Default.ImageFileExtension;
+            // The bitmap shown for the previous timestamp is released once it is replaced.
+            Image previousImage = pictureBox.Image;
 
             // Does the file exit?
             if (File.Exists(fileName))
@@ -121,6 +123,8 @@ namespace TestPlayer.Controls
                 // zooming it to fill the pane.
                 pictureBox.Image = Properties.Resources.NotFound;
             }
+
+            if (previousImage != null) previousImage.Dispose();
         }
 
         /// <summary>
@@ -140,6 +144,7 @@ namespace TestPlayer.Controls
 
             // Draw a mouse "target"
             using (Graphics dc = Graphics.FromImage(pictureBox.Image))
+            using (Pen pen = new Pen(Color.Black, 2))
             {
                 // Cursor (just two lines)
                 int size = 10;
@@ -147,12 +152,12 @@ namespace TestPlayer.Controls
                 // maps them onto this screen's image. For example, bounds at X=1920 and an event
                 // at X=2000 give image X=80.
                 Point point = new Point(entry.X.Value - _screen.Bounds.X, entry.Y.Value - _screen.Bounds.Y);
-                dc.DrawLine(new Pen(Color.Black, 2), point.X - size, point.Y, point.X + size, point.Y);
-                dc.DrawLine(new Pen(Color.Black, 2), point.X, point.Y - size, point.X, point.Y + size);
+                dc.DrawLine(pen, point.X - size, point.Y, point.X + size, point.Y);
+                dc.DrawLine(pen, point.X, point.Y - size, point.X, point.Y + size);
 
                 // Circle around it
                 Rectangle rect = new Rectangle(point.X - size, point.Y - size, size * 2, size * 2);
-                dc.DrawEllipse(new Pen(Color.Black, 2), rect);
+                dc.DrawEllipse(pen, rect);
 
                 // Caption for the event, slip it a little above the center
                 int pixelSizeInInchesEquivalent = 40;
@@ -179,6 +184,7 @@ namespace TestPlayer.Controls
 
             // Draw the text with the outline
             using (GraphicsPath path = new GraphicsPath())
+            using (Pen pen = new Pen(Color.Black, 2))
             {
                 // FontStyle value 1 is Bold. The size is taken as em height in the path's units,
                 // which here is the image's pixels.
@@ -194,7 +200,7 @@ namespace TestPlayer.Controls
                 }
 
                 g.FillPath(Brushes.White, path);
-                g.DrawPath(new Pen(Color.Black, 2), path);
+                g.DrawPath(pen, path);
             }
         }
 
