@@ -174,7 +174,7 @@ namespace Jalnelix.Support.Logging
         private Bitmap GetAppScreenShot()
         {
             Form frAppForm =
-                (Form)Application.OpenForms[0];
+                Application.OpenForms[0];
 
             // The bitmap has the form's outer size, including border and title bar, and copies
             // whatever is on screen at those bounds, including any window covering them.
