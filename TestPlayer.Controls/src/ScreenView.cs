@@ -186,9 +186,9 @@ namespace TestPlayer.Controls
             using (GraphicsPath path = new GraphicsPath())
             using (Pen pen = new Pen(Color.Black, 2))
             {
-                // FontStyle value 1 is Bold. The size is taken as em height in the path's units,
-                // which here is the image's pixels.
-                path.AddString(textNormal, new FontFamily("Arial"), 1, textSizePoints, location, sf);
+                // The size is taken as em height in the path's units, which here is the image's
+                // pixels.
+                path.AddString(textNormal, new FontFamily("Arial"), (int)FontStyle.Bold, textSizePoints, location, sf);
                 // The caption starts at the pointer and runs to the right. If it would pass the
                 // image's right edge, it is laid out again right-aligned so that it ends at the
                 // pointer, and the arrow is moved to point back at it.
@@ -196,7 +196,7 @@ namespace TestPlayer.Controls
                 {
                     path.Reset();
                     sf.Alignment = StringAlignment.Far;
-                    path.AddString(textRightEdge, new FontFamily("Arial"), 1, textSizePoints, location, sf);
+                    path.AddString(textRightEdge, new FontFamily("Arial"), (int)FontStyle.Bold, textSizePoints, location, sf);
                 }
 
                 g.FillPath(Brushes.White, path);
