@@ -60,9 +60,7 @@ namespace TestRecorder.ScreenCapture
                 using (MemoryStream mem = new MemoryStream())
                 {
                     bmp.Save(mem, ImageFormat.Png);
-                    byte[] binaryFileData = mem.ToArray();
-
-                    return binaryFileData;
+                    return mem.ToArray();
                 }
             }
         }
@@ -91,8 +89,7 @@ namespace TestRecorder.ScreenCapture
 
         public static ScreenShot CaptureScreen(Screen screen)
         {
-            Rectangle bounds = screen.Bounds;
-            Bitmap bmp = ScreenHelper.TakeBitmapScreenShot(bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height);
+            Bitmap bmp = ScreenHelper.TakeBitmapScreenShot(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height);
 
             return new ScreenShot(screen, bmp);               
         }
