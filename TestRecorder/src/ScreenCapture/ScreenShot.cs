@@ -26,9 +26,9 @@ namespace TestRecorder.ScreenCapture
             IsPrimary = screen.Primary;
             // Keeps only the digits of the device name and reads them as the display number. When
             // there are no digits, DisplayNumber stays 0.
-            char[] ints = screen.DeviceName.Where(p => numbers.Contains(p)).ToArray();
+            char[] digits = screen.DeviceName.Where(p => numbers.Contains(p)).ToArray();
             int val;
-            if (int.TryParse(new string(ints), out val))
+            if (int.TryParse(new string(digits), out val))
             {
                 DisplayNumber = val;
             }
